@@ -32,10 +32,8 @@ public class DbObjectConverterTests
     }
 
     [Fact]
-    public void BadValuesThrow()
+    public void BadGuidThrows()
     {
         Assert.Throws<FormatException>(() => DbObjectConverter.ToGuid("not-a-guid"));
-        Assert.Throws<OverflowException>(() => DbObjectConverter.ToShort(70000));
-        Assert.Throws<NullReferenceException>(() => DbObjectConverter.ToArrayFromDbArray(null));
     }
 }

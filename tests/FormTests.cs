@@ -25,17 +25,21 @@ public class FormTests
     {
         string file = Path.GetTempFileName();
         MicroReportDescriptor settings = new MicroReportDescriptor() { DataSheetName = "Sheet1" };
+        settings.ExcelDataRange.HasEndRow = true;
+        settings.ExcelDataRange.DataEndRowIndex = 9;
         settings.Filters.Add(new FilterDescriptor() { FieldName = "Amount", CompareOperator = ">", PropertyValue = "10" });
         settings.SaveToFile(file);
         using (MainForm form = new MainForm(file))
         {
             form.Show();
-            Assert.Same(settings.GetType(), Find<PropertyGrid>(form, "propertyGrid").SelectedObject.GetType());
+            Assert.Equal("Sheet1", ((MicroReportDescriptor)Find<PropertyGrid>(form, "propertyGrid").SelectedObject).DataSheetName);
             Find<NumericUpDown>(form, "numDataStartRowIndex").Value = 5;
             Find<Button>(form, "btnSave").PerformClick();
         }
         MicroReportDescriptor saved = MicroReportDescriptor.LoadDescriptor(file);
         Assert.Equal(5, saved.ExcelDataRange.DataStartRowIndex);
+        Assert.True(saved.ExcelDataRange.HasEndRow);
+        Assert.Equal(9, saved.ExcelDataRange.DataEndRowIndex);
         Assert.Equal("Sheet1", saved.DataSheetName);
         Assert.Equal(settings.Filters[0].GetContent(), saved.Filters[0].GetContent());
         Assert.Single(saved.Filters);
