@@ -110,11 +110,13 @@ public class NPoiHelperTests
         Assert.NotSame(bold, copy);
         Assert.Equal(HorizontalAlignment.Center, copy.Alignment);
         Assert.Equal(HorizontalAlignment.General, helper.GetCellStyle(workbook, sheet, 1, 5).Alignment);
+        Assert.Equal(HorizontalAlignment.General, helper.GetCellStyle(workbook, sheet, 9, 0).Alignment);
 
         sheet.GetRow(1).GetCell(1).SetCellValue("文本");
         sheet.GetRow(1).GetCell(2).SetCellValue(3.5);
         Assert.Equal("文本", helper.GetCellText(workbook, sheet, 1, 1));
         Assert.Equal("", helper.GetCellText(workbook, sheet, 1, 2));
         Assert.Equal("", helper.GetCellText(workbook, sheet, 1, 7));
+        Assert.Equal("", helper.GetCellText(workbook, sheet, 9, 0));
     }
 }

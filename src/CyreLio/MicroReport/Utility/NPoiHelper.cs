@@ -26,6 +26,7 @@ namespace CyreLio.MicroReport.Utility
                 {
                     case '*':
                     case '/':
+                    case ':':
                     case '?':
                     case '[':
                     case '\\':
@@ -59,8 +60,8 @@ namespace CyreLio.MicroReport.Utility
         /// </summary>
         public HSSFWorkbook CreateWorkbook(string templateFileName)
         {
-            FileStream stream = new FileStream(templateFileName, FileMode.Open, FileAccess.Read);
-            return new HSSFWorkbook(stream);
+            using (FileStream stream = new FileStream(templateFileName, FileMode.Open, FileAccess.Read))
+                return new HSSFWorkbook(stream);
         }
 
         public void SetDocumentSummaryInformation(HSSFWorkbook workbook)
@@ -97,9 +98,8 @@ namespace CyreLio.MicroReport.Utility
         {
             try
             {
-                FileStream stream = new FileStream(fileName, FileMode.Create);
-                workbook.Write(stream);
-                stream.Close();
+                using (FileStream stream = new FileStream(fileName, FileMode.Create))
+                    workbook.Write(stream);
             }
             catch (Exception ex)
             {
@@ -242,10 +242,9 @@ namespace CyreLio.MicroReport.Utility
 
         public ICellStyle GetCellStyle(HSSFWorkbook workbook, ISheet worksheet, int rowIndex, int colIndex)
         {
-            // Always returns a new style, copied from the cell's style when the cell exists. The
-            // row must already exist.
+            // Always returns a new style, copied from the cell's style when the cell exists.
             ICellStyle style = workbook.CreateCellStyle();
-            ICell cell = worksheet.GetRow(rowIndex).GetCell(colIndex);
+            ICell cell = worksheet.GetRow(rowIndex)?.GetCell(colIndex);
             if (cell != null)
                 style.CloneStyleFrom(cell.CellStyle);
             return style;
@@ -253,7 +252,7 @@ namespace CyreLio.MicroReport.Utility
 
         public string GetCellText(HSSFWorkbook workbook, ISheet worksheet, int rowIndex, int colIndex)
         {
-            ICell cell = worksheet.GetRow(rowIndex).GetCell(colIndex);
+            ICell cell = worksheet.GetRow(rowIndex)?.GetCell(colIndex);
             // Only string cells with non-empty text return a value. Every other cell type returns
             // an empty string.
             if (cell != null && cell.CellType == CellType.String && !string.IsNullOrEmpty(cell.StringCellValue))
