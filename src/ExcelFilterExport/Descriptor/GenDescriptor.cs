@@ -28,8 +28,7 @@ namespace ExcelFilterExport.Descriptor
         string dataSheetName = "";
         bool isPlainOutput = false;
         /// <summary>
-        /// Starts non-null so DeepClone can copy into it in place and Save writes an ExcelDataRange
-        /// child by default.
+        /// Starts non-null so Save writes an ExcelDataRange child by default.
         /// </summary>
         ExcelDataRangeDescriptor excelDataRange = new ExcelDataRangeDescriptor();
         /// <summary>
@@ -420,8 +419,9 @@ namespace ExcelFilterExport.Descriptor
             DataSheetName = source.DataSheetName;
             IsPlainOutput = source.IsPlainOutput;
 
-            // Copies into the existing range object; this throws if this descriptor's
-            // ExcelDataRange has been set to null.
+            // Copies into a new range object, so a range shared through SimpleClone or the setter
+            // is left as it was.
+            ExcelDataRange = new ExcelDataRangeDescriptor();
             ExcelDataRange.DeepClone(source.ExcelDataRange);
 
             Filters.Clear();
