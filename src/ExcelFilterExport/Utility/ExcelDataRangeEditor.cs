@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using ExcelFilterExport.Descriptor;
 
@@ -97,7 +98,7 @@ namespace ExcelFilterExport.Utility
         /// </summary>
         private void txtAlphabet_TextChanged(object sender, EventArgs e)
         {
-            string text = txtAlphabet.Text.ToUpper();
+            string text = Regex.Replace(txtAlphabet.Text.ToUpper(), "[^A-Z]", "");
             char first = 'A';
             char last = 'Z';
             int radix = last - first + 1;
@@ -105,7 +106,7 @@ namespace ExcelFilterExport.Utility
             for (int i = 0; i < text.Length; i++)
             {
                 // Letters are digits 1..26 in base 26 with no zero, so "AB" = 1*26 + 2 = 28 and
-                // "ZZZZ" = 475254. Empty text gives 0.
+                // "ZZZZ" = 475254. Other characters are skipped; empty text gives 0.
                 number += (int)((text[i] - first + 1) * Math.Pow(radix, text.Length - i - 1));
             }
             txtNumber.Text = number.ToString();
