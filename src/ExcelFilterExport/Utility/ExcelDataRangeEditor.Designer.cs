@@ -116,7 +116,7 @@ namespace ExcelFilterExport.Utility
             this.chbHasEndCol.TabIndex = 6;
             this.chbHasEndCol.Text = "数据结束列";
             this.chbHasEndCol.UseVisualStyleBackColor = true;
-            this.chbHasEndCol.CheckedChanged += new System.EventHandler(this.chbEndCol_CheckedChanged);
+            this.chbHasEndCol.CheckedChanged += new System.EventHandler(this.chbHasEndCol_CheckedChanged);
             // 
             // numDataEndColIndex
             // 

@@ -112,7 +112,7 @@ namespace ExcelFilterExport.Utility
             txtNumber.Text = number.ToString();
         }
 
-        private void chbEndCol_CheckedChanged(object sender, EventArgs e)
+        private void chbHasEndCol_CheckedChanged(object sender, EventArgs e)
         {
             numDataEndColIndex.Enabled = chbHasEndCol.Checked;
         }
