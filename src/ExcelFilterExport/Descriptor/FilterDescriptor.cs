@@ -178,8 +178,6 @@ namespace ExcelFilterExport.Descriptor
 		/// </summary>
 		public void Save(XmlElement node)
 		{
-			XmlDocument doc = node.OwnerDocument;
-
 			node.SetAttribute("FieldName", FieldName);
 
 			node.SetAttribute("PropertyValue", PropertyValue);

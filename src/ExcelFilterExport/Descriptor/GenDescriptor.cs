@@ -663,9 +663,6 @@ namespace ExcelFilterExport.Descriptor
         }
         public void Save(XmlElement node)
         {
-            XmlDocument doc = node.OwnerDocument;
-
-
             // Indexes are written with the current culture; for plain integers that gives bare
             // digits, which int.Parse reads back.
             node.SetAttribute("DataStartRowIndex", DataStartRowIndex.ToString());           
