@@ -23,7 +23,7 @@ namespace ExcelFilterExport
 		public string CellValue = "";
 
 		/// <summary>
-		/// 是否是ints类频值
+		/// 是否是int类型值
 		/// </summary>
 		public bool IsIntValue = false;
 	}
